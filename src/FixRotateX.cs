@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class FixRotateX : MonoBehaviour {
+
+    void Update()
+    {
+        // Sets world rotation to identity every frame, overriding parent rotation.
+        transform.rotation = Quaternion.Euler(new Vector3 (0,0,0));
+    }
+}

@@ -1,0 +1,224 @@
+using System;
+using System.Runtime.InteropServices;
+using UnityEngine;
+
+namespace Game_Platform
+{
+	/// <summary>
+	/// iOS adapter for a channel whose role report carries seven fields, without registration time.
+	/// </summary>
+	public class WAIOSPlatform : PlatformBase
+	{
+		[DllImport("__Internal")]
+		private static extern void APPSInit();
+
+		[DllImport("__Internal")]
+		private static extern void APPSLogin(string packagename, string appPayUrl, string aborder_url, string auto_login);
+
+		[DllImport("__Internal")]
+		private static extern void APPSSubmitUserGameData(string roleID, string roleName, string serverID, string serverName, string level, string vipLevel, string behavior);
+
+		[DllImport("__Internal")]
+		private static extern void APPSLogout();
+
+		[DllImport("__Internal")]
+		private static extern bool APPIsPaying(string productID);
+
+		[DllImport("__Internal")]
+		private static extern void APPSPay(string payway, string appProductID, string abProductID, string abNotifyurl, int price, string order, string iosNotifyurl, string payContent);
+
+		[DllImport("__Internal")]
+		private static extern void APPSDownloadGame(string downloadurl);
+
+		[DllImport("__Internal")]
+		private static extern string iOSgetIDFA();
+
+		/// <summary>
+		/// Never assigned, so login and product codes use an empty package segment, e.g.
+		/// "SGC__t1g60".
+		/// </summary>
+		private string packageName = string.Empty;
+
+		public WAIOSPlatform()
+		{
+		}
+
+		public override void Init()
+		{
+			APPSInit();
+		}
+
+		public override string GetPackageName(){
+			return "asfa";
+		}
+
+		public override string GetBundleID()
+		{
+			return string.Empty;
+		}
+
+		public override void Login()
+		{
+			// Passes the empty packageName field, not GetPackageName().
+			APPSLogin(packageName, Setting.NOTIFY_URL1, Setting.ABORDER_URL, Setting.AUTO_LOGIN.ToString());
+		}
+
+		public override void SubmitUserConfig(params object[] paramList)
+		{
+			if(paramList.Length < 8)
+			{
+				return;
+			}
+
+			// Reads index 9 though only 0-7 are length-checked; order is roleID, roleName,
+			// serverID(3), serverName(4), level(2), vipLevel(9), behavior(7).
+			APPSSubmitUserGameData(paramList[0].ToString(), paramList[1].ToString(), paramList[3].ToString(), paramList[4].ToString(), paramList[2].ToString(), paramList[9].ToString(),paramList[7].ToString());
+		}
+
+		public override void Logout()
+		{
+			APPSLogout();
+		}
+        public override bool IsPaying(string productId)
+		{
+			string payInfo = GetPayInfo(productId, packageName);
+
+			// Unknown ids give one empty element; [0] is then empty but does not throw.
+			string[] payInfoArr = payInfo.Split('|');
+
+			return APPIsPaying(payInfoArr[0]);
+        }
+		public override void Pay(params object[] paramList)
+		{
+			if (paramList.Length < 14)
+			{
+				return;
+			}
+			//	paramList[0] -- playerID
+			//	paramList[1] -- 储值数目
+			//	paramList[2] -- goodsname
+			//	paramList[3] -- productId
+			//	paramList[4] -- severid
+			//	paramList[5] -- playername
+			//	paramList[6] -- packagename
+			//	paramList[7] -- _sum_price
+			//	paramList[8] -- playerServerName
+			//	paramList[9] -- extra --paycallbackInfo
+			//	paramList[10] -- packageCode
+			//	paramList[11] -- packageName
+			//	paramList[12] -- packageGoodsID
+            //  paramList[13] -- PayWay
+
+            string payInfo = GetPayInfo((string)paramList[3], packageName);
+
+            // Fields are store code, numeric id and display name; an unknown id gives one element
+            // and [1] throws.
+            string[] payInfoArr = payInfo.Split('|');
+
+
+            // Unlike the other iOS adapters, the display text sent is the table name in [2], not
+            // the caller's goods name.
+            APPSPay(Setting.APPPAY_WAY, payInfoArr[0], payInfoArr[1], Setting.NOTIFY_URL, (int)paramList[1], (string)paramList[9], Setting.NOTIFY_URL1, payInfoArr[2]);
+		}
+
+        public string GetABPayNotifyrul(string packageName)
+        {
+            string ABPayNotifyrul = string.Empty;
+
+            return ABPayNotifyrul;
+        }
+        /// <summary>
+        /// Same 21-entry table as the other iOS adapters; any change must be kept in step with them
+        /// and with the store setup.
+        /// </summary>
+        public string GetPayInfo(string productid,string packageName)
+		{
+            
+            switch(productid)
+            {
+					//月卡
+				case "101":
+					return string.Format("SGC_{0}_m1t4g250|1|超值月卡", packageName);
+				case "102":
+					return string.Format("SGC_{0}_m1t10g680|2|至尊月卡", packageName);
+				case "103":
+					return string.Format("SGC_{0}_m1t30g1980|3|永久月卡", packageName);
+				//元宝
+				case "155":
+					return string.Format("SGC_{0}_t60g6480|4|6480元宝", packageName);
+				case "154":
+					return string.Format("SGC_{0}_t50g3280|5|3280元宝", packageName);
+				case "153":
+					return string.Format("SGC_{0}_t30g1980|6|1980元宝", packageName);
+				case "152":
+					return string.Format("SGC_{0}_t15g980|7|980元宝", packageName);
+				case "151":
+					return string.Format("SGC_{0}_t5g300|8|300元宝", packageName);
+				case "150":
+					return string.Format("SGC_{0}_t1g60|9|60元宝", packageName);
+				//礼包
+				case "201":
+					return string.Format("SGC_{0}_ttlb1|10|1元礼包", packageName);
+				case "202":
+					return string.Format("SGC_{0}_ttlb3|11|3元礼包", packageName);
+				case "203":
+					return string.Format("SGC_{0}_ttlb6|12|6元礼包", packageName);
+				case "251":
+					return string.Format("SGC_{0}_dbqba1|13|神秘1元礼包", packageName);
+				case "252":
+					return string.Format("SGC_{0}_dbqba3|14|神秘3元礼包", packageName);
+				case "253":
+					return string.Format("SGC_{0}_dbqba6|15|神秘6元礼包", packageName);
+				case "254":
+					return string.Format("SGC_{0}_dbqbb3|16|华丽3元礼包", packageName);
+				case "255":
+					return string.Format("SGC_{0}_dbqbb6|17|华丽6元礼包", packageName);
+				case "256":
+					return string.Format("SGC_{0}_dbqbb8|18|华丽8元礼包", packageName);
+				case "257":
+					return string.Format("SGC_{0}_dbqbc6|19|至尊6元礼包", packageName);
+				case "258":
+					return string.Format("SGC_{0}_dbqbc8|20|至尊8元礼包", packageName);
+				case "259":
+					return string.Format("SGC_{0}_dbqbc12|21|至尊12元礼包", packageName);
+            }
+			return string.Empty;
+		}
+
+		public override void DownloadGame(params object[] paramList)
+		{
+			if (paramList.Length < 2)
+			{
+				return;
+			}
+
+			// Only the address in [0] is used; the check still needs two entries.
+			APPSDownloadGame(paramList[0].ToString());
+		}
+
+		public override string GetPhoneIDFA()
+		{
+			return iOSgetIDFA();
+		}
+		public override bool IsShowAccount()
+        {
+			return false;
+		}
+
+		public override void ShowUserCenter(int serverId, string roleId)
+		{
+		}
+
+		public override void WechatInit()
+		{
+
+		}
+
+		public override string GetXCProjmods ()
+		{
+			return Application.dataPath + "/Editor/XUPorter/Mods/WAIOS.projmods";
+		}
+
+
+	}
+}

@@ -1,0 +1,129 @@
+namespace Game_Platform
+{
+    using Game_Init;
+    using UnityEngine;
+
+    /// <summary>
+    /// Store adapter that forwards each store action by name through AndroidSDKHelper.FuncCall. The
+    /// data-tracking, user center, WeChat and XG hooks do nothing on this build.
+    /// </summary>
+    public class ZYTWANAMCPlatform : PlatformBase
+    {
+        private AndroidJavaClass MyCardSDK;
+
+        public override void DataTrackInit()
+        {
+        }
+
+        public override void DataTrackLogin(string roleId, string serverId, int level)
+        {
+        }
+
+        public override void DataTrackPaySuccess(string transactionId, string paymentType, string currencyType, float currencyAmount)
+        {
+        }
+
+        public override void DataTrackPayStart(string transactionId, string paymentType, string currencyType, float currencyAmount)
+        {
+        }
+
+        public override void DataTrackRegist(string roleId, string serverId)
+        {
+        }
+
+        public override void DataTrackStop()
+        {
+        }
+
+        public override void DownloadGame(params object[] paramList)
+        {
+            // With fewer than two arguments the call is dropped silently. Only the first two are
+            // forwarded.
+            if (paramList.Length < 2)
+            {
+                return;
+            }
+            AndroidSDKHelper.FuncCall("DownLoadGame", new object[] { paramList[0], paramList[1] });
+        }
+
+        public override string GetBundleID()
+        {
+            return "com.luandousanguo.zy.mc";
+        }
+
+        public override string GetPackageName()
+        {
+            return "三國大亂逗";
+        }
+
+        public override void Init()
+        {
+            AndroidSDKHelper.FuncCall("HXInit", new object[] { SystemInfo.deviceUniqueIdentifier });
+        }
+
+        public override bool IsGooglePlay()
+        {
+            return true;
+        }
+
+        public override bool IsShowAccount()
+        {
+            return false;
+        }
+
+        public override void Login()
+        {
+            AndroidSDKHelper.FuncCall("HXLogin", new object[0]);
+        }
+
+        public override void Logout()
+        {
+            // Logging out is sent as the native account switch.
+            AndroidSDKHelper.FuncCall("HXSwitchAccount", new object[0]);
+        }
+
+        public override void Pay(params object[] paramList)
+        {
+            // Needs at least 14 entries, otherwise nothing is sent.
+            if (paramList.Length < 14)
+            {
+                return;
+            }
+            // Must be a boxed float, because unboxing any other numeric type throws
+            // InvalidCastException.
+            float f = (float) paramList[1];
+            // Going through text gives the short decimal, so 0.99f becomes 0.99 rather than
+            // 0.9900000095. A failed parse leaves 0.
+            string s = f.ToString();
+            double result = 0.0;
+            double.TryParse(s, out result);
+            Debug.Log(string.Concat(new object[] { "fMoney:", f, "--sMoney:", s, "--dMoney:", result }));
+            // The package name is inserted seventh, so paramList[6..13] shift one place in the
+            // native call.
+            AndroidSDKHelper.FuncCall("HXPay", new object[] { paramList[0], result, paramList[2], paramList[3], paramList[4], paramList[5], this.GetPackageName(), paramList[6], paramList[7], paramList[8], paramList[9], paramList[10], paramList[11], paramList[12], paramList[13] });
+        }
+
+        public override void ShowUserCenter(int serverId, string roleId)
+        {
+        }
+
+        public override void SubmitUserConfig(params object[] paramList)
+        {
+            // Exactly the first eight entries are forwarded.
+            if (paramList.Length < 8)
+            {
+                return;
+            }
+            AndroidSDKHelper.FuncCall("HXSubmitUserConfig", new object[] { paramList[0], paramList[1], paramList[2], paramList[3], paramList[4], paramList[5], paramList[6], paramList[7] });
+        }
+
+
+        public override void WechatInit()
+        {
+        }
+
+        public override void XGInit(string uid)
+        {
+        }
+    }
+}
