@@ -1,6 +1,5 @@
 namespace Game_Platform
 {
-    using Game_Init;
     using UnityEngine;
 
     /// <summary>
