@@ -30,7 +30,7 @@ public class BackToCamara : ResScriptBase
                 nameLabel.MakePixelPerfect();
         }
 
-        if (nameLabel)
+        if (nameLabel && _camera != null)
         {
             VDisTemp = nameLabel.transform.position - _camera.transform.position;
 

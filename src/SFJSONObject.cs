@@ -39,9 +39,9 @@ public class SFJSONObject
 		string ret = "{";
 		foreach (DictionaryEntry kv in this.nameValuePairs)
 		{
-			// Every value is written as a JSON string whatever its type, and key order follows
-			// Hashtable hashing, not put order.
-			ret += "\"" + kv.Key + "\":\"" + kv.Value + "\",";
+			// Every value is written as a JSON string whatever its type, with backslashes and quotes
+			// escaped, and key order follows Hashtable hashing, not put order.
+			ret += "\"" + kv.Key + "\":\"" + ("" + kv.Value).Replace("\\", "\\\\").Replace("\"", "\\\"") + "\",";
 		}
 		if (this.nameValuePairs.Count > 0)
 		{

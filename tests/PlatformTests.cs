@@ -61,6 +61,7 @@ public class PlatformTests
     [InlineData("QWIOS", "APPSPay(SGC__t5g300, 8, , 6, order-0001, , 300 gold)")]
     [InlineData("WYIOS", "APPSPay(, SGC__t5g300, 8, , 6, order-0001, , 300 gold)")]
     [InlineData("WAIOS", "APPSPay(, SGC__t5g300, 8, , 6, order-0001, , 300元宝)")]
+    [InlineData("SFRZIOS", "APPSPay(, SGC_SGC_t5g300, 8, , 6, order-0001, , 300 gold)")]
     [InlineData("JTANE", "HXPay(10001, 6, 300 gold, 151, 3, Hero, com.example.game, SGC, 600, Server 3, order-0001, P001, game, g151, 1, 1)")]
     [InlineData("MLTWANA", "HXPay(10001, 6, 300 gold, 151, 3, Hero, 萌將決, com.example.game, 600, Server 3, order-0001, P001, game, g151, 1, 1, TWD, 600)")]
     [InlineData("WYANA", "HXPay(10001, 6, 300 gold, 151, 3, Hero, com.example.game, 迷你三国志, 600, Server 3, order-0001, P001, game, g151, 1)")]
@@ -249,6 +250,20 @@ public class PlatformTests
         Host.Platform("YIJIE").SubmitUserConfig(new List<object>(Host.Role()).GetRange(0, 10).ToArray());
         Host.Platform("QMANB").DownloadGame("https://example.com/game.apk");
 
+        Assert.Empty(ChannelSDK.Calls);
+    }
+
+    [Fact]
+    public void ListsShorterThanTheHighestEntryReadSendNothing()
+    {
+        foreach (string name in new[] { "JTIOS", "JTIOSD", "JTIOSE", "JTIOSF", "JXIOS", "MLIOSA", "QWIOS", "SFRZIOS", "WAIOS" })
+        {
+            Host.Platform(name).SubmitUserConfig(new List<object>(Host.Role()).GetRange(0, 9).ToArray());
+            Assert.Empty(ChannelSDK.Calls);
+        }
+        PlatformBase android = Host.Platform("MLTWANA");
+        android.SubmitUserConfig(new List<object>(Host.Role()).GetRange(0, 8).ToArray());
+        android.Pay(new List<object>(Host.Purchase("151", 6)).GetRange(0, 17).ToArray());
         Assert.Empty(ChannelSDK.Calls);
     }
 }

@@ -55,7 +55,7 @@ namespace Game_Platform
         /// <summary>
         /// 提交用户配置
         /// </summary>
-        /// <param name="paramList"></param>paramList.Length应该为8
+        /// <param name="paramList"></param>paramList.Length应该为10
         /// <param name="data.RoleId"></param>角色ID
         /// <param name="data.RoleName"></param>角色名称
         /// <param name="data.ServerId"></param>服务器ID
@@ -65,9 +65,9 @@ namespace Game_Platform
         /// <param name="data.Behavior.ToString()"></param>玩家行为
         public override void SubmitUserConfig(params object[] paramList)
         {
-            // With fewer than eight values this returns silently, and no role data reaches the
+            // With fewer than ten values this returns silently, and no role data reaches the
             // SDK.
-            if (paramList.Length < 8)
+            if (paramList.Length < 10)
             {
                 return;
             }

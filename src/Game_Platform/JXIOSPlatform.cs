@@ -61,13 +61,13 @@ namespace Game_Platform
         }
 
         /// <summary>
-        /// Returns without reporting when fewer than 8 entries arrive. The native order differs
+        /// Returns without reporting when fewer than 10 entries arrive. The native order differs
         /// from paramList order: entries 3 and 4 fill the server id and name, and entry 2 fills the
         /// level.
         /// </summary>
         public override void SubmitUserConfig(params object[] paramList)
         {
-            if (paramList.Length < 8)
+            if (paramList.Length < 10)
             {
                 return;
             }

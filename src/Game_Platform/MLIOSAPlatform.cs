@@ -57,12 +57,12 @@ namespace Game_Platform
         }
 
         /// <summary>
-        /// Returns when fewer than 8 entries arrive. Seven values are sent: entries 3 and 4 become
+        /// Returns when fewer than 10 entries arrive. Seven values are sent: entries 3 and 4 become
         /// server id and name, entry 2 the level, and entry 5 is not forwarded.
         /// </summary>
         public override void SubmitUserConfig(params object[] paramList)
         {
-			if (paramList.Length < 8)
+			if (paramList.Length < 10)
 			{
 				return;
 			}

@@ -27,7 +27,7 @@ namespace Game_Platform
 
         public override void Pay(params System.Object[] paramList)
         {
-			if( paramList.Length < 14)
+			if( paramList.Length < 18)
 			{
 				return ;
 			}
@@ -42,7 +42,7 @@ namespace Game_Platform
 
 		public override void SubmitUserConfig(params System.Object[] paramList)
 		{
-			if( paramList.Length < 8)
+			if( paramList.Length < 9)
 			{
 				return ;
 			}

@@ -57,12 +57,11 @@ namespace Game_Platform
 
 		public override void SubmitUserConfig(params object[] paramList)
 		{
-			if(paramList.Length < 8)
+			if(paramList.Length < 10)
 			{
 				return;
 			}			
-			// The length check only guarantees indices 0-7, yet index 9 is also read; the native
-			// order is roleID, roleName, serverID(3), serverName(4), level(2), vipLevel(9),
+			// The native order is roleID, roleName, serverID(3), serverName(4), level(2), vipLevel(9),
 			// behavior(7), registTime(5).
 			APPSSubmitUserGameData(paramList[0].ToString(), paramList[1].ToString(), paramList[3].ToString(), paramList[4].ToString(), paramList[2].ToString(), paramList[9].ToString(),paramList[7].ToString(),paramList[5].ToString());
 		}

@@ -51,12 +51,12 @@ namespace Game_Platform
 
 		public override void SubmitUserConfig(params object[] paramList)
 		{
-            if (paramList.Length < 8)
+            if (paramList.Length < 10)
             {
                 return;
             }
 			// Same index order as the other iOS adapters: serverID is [3], level is [2], vipLevel
-			// is [9]; the length check covers only 0-7.
+			// is [9].
 			APPSSubmitUserGameData(paramList[0].ToString(), paramList[1].ToString(), paramList[3].ToString(), paramList[4].ToString(), paramList[2].ToString(), paramList[9].ToString(), paramList[7].ToString(), paramList[5].ToString());
 		}
 
@@ -66,8 +66,7 @@ namespace Game_Platform
 		}
 		public override bool IsPaying(string productId)
 		{
-			// Here the store code uses PlatformMgr's package name, while Pay uses GetBundleID(),
-			// which returns empty, so the two can build different codes for the same product.
+			// The store code uses PlatformMgr's package name, as Pay does.
 			string payInfo = GetPayInfo(productId, PlatformMgr.instance.packageName);
 
 			string[] payInfoArr = payInfo.Split('|');
@@ -96,7 +95,7 @@ namespace Game_Platform
 			//	paramList[11] -- packageName
 			//	paramList[12] -- packageGoodsID
 			//	paramList[13] -- PayWay
-			string payInfo = GetPayInfo((string)paramList[3], GetBundleID());
+			string payInfo = GetPayInfo((string)paramList[3], PlatformMgr.instance.packageName);
 
 			// An unknown productId gives a single empty element and indexing [1] throws.
 			string[] payInfoArr = payInfo.Split('|');

@@ -65,12 +65,12 @@ namespace Game_Platform
 
 		public override void SubmitUserConfig(params object[] paramList)
 		{
-			if(paramList.Length < 8)
+			if(paramList.Length < 10)
 			{
 				return;
 			}
 
-			// Reads index 9 though only 0-7 are length-checked; order is roleID, roleName,
+			// Order is roleID, roleName,
 			// serverID(3), serverName(4), level(2), vipLevel(9), behavior(7).
 			APPSSubmitUserGameData(paramList[0].ToString(), paramList[1].ToString(), paramList[3].ToString(), paramList[4].ToString(), paramList[2].ToString(), paramList[9].ToString(),paramList[7].ToString());
 		}
