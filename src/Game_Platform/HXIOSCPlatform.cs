@@ -27,7 +27,7 @@ namespace Game_Platform
 
 		//选择支付方式
 		[DllImport("__Internal")]
-		private static extern void APPSChoosePayWay(string aaaa);
+		private static extern void APPSChoosePayWay(string payWay);
 
 		//检查是否正在支付
 		[DllImport("__Internal")]

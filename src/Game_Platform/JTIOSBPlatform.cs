@@ -33,7 +33,7 @@ namespace Game_Platform
 		private static extern void APPSLogout();
 
 		[DllImport("__Internal")]
-		private static extern void APPSChoosePayWay(string aaaa);
+		private static extern void APPSChoosePayWay(string payWay);
 
 		[DllImport("__Internal")]
 		private static extern bool APPIsPaying(string productID);

@@ -26,7 +26,7 @@ namespace Game_Platform
         private static extern void APPSLogout();
 
         [DllImport("__Internal")]
-        private static extern void APPSChoosePayWay(string aaaa);
+        private static extern void APPSChoosePayWay(string payWay);
         //内购
         [DllImport("__Internal")]
         private static extern bool APPIsPaying(string productID);
