@@ -84,9 +84,9 @@ namespace Game_Platform
 		
         public override void Init()
         {
-			string a="YOUR_APP_ID";
-			string b= "YOUR_APP_SECRET_KEY";
-			APPSInit(a,b);    
+			string appid="YOUR_APP_ID";
+			string appkey= "YOUR_APP_SECRET_KEY";
+			APPSInit(appid,appkey);    
         }
         public override void Login()
         {
