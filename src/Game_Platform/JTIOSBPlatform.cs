@@ -104,11 +104,8 @@ namespace Game_Platform
 		public override bool IsPaying(string productId)
 		{
 			string payInfo = this.GetPayInfo(productId, PlatformMgr.instance.packageName);
-			string[] array = payInfo.Split(new char[]
-			{
-				'|'
-			});
-			return JTIOSBPlatform.APPIsPaying(array[0]);
+			string[] payInfoArr = payInfo.Split('|');
+			return JTIOSBPlatform.APPIsPaying(payInfoArr[0]);
 		}
 
 		/// <summary>
@@ -123,13 +120,10 @@ namespace Game_Platform
 			}
 			string payInfo = this.GetPayInfo((string)paramList[3], PlatformMgr.instance.packageName);
 			// The result is "storeId|index|label". Entry 0 is the store id and entry 1 is the
-			// index. An unmapped or null id gives "", which splits into one element, so array[1]
-			// throws.
-			string[] array = payInfo.Split(new char[]
-			{
-				'|'
-			});
-			JTIOSBPlatform.APPSPay(Setting.APPPAY_WAY, array[0], array[1], Setting.NOTIFY_URL, (int)paramList[1], (string)paramList[9], Setting.NOTIFY_URL1, Setting.ABORDER_URL, PlatformMgr.instance.sdkUrl);
+			// index. An unmapped or null id gives "", which splits into one element, so
+			// payInfoArr[1] throws.
+			string[] payInfoArr = payInfo.Split('|');
+			JTIOSBPlatform.APPSPay(Setting.APPPAY_WAY, payInfoArr[0], payInfoArr[1], Setting.NOTIFY_URL, (int)paramList[1], (string)paramList[9], Setting.NOTIFY_URL1, Setting.ABORDER_URL, PlatformMgr.instance.sdkUrl);
 		}
 
 		public string GetABPayNotifyrul(string packageName)
@@ -144,8 +138,7 @@ namespace Game_Platform
 		public string GetPayInfo(string productid, string packageName)
 		{
 			packageName = "SBFM";
-			string text = productid;
-			if (text != null)
+			if (productid != null)
 			{
 				// Built lazily, then reused for every later lookup.
 				if (JTIOSBPlatform.productIndexMap == null)
@@ -240,10 +233,10 @@ namespace Game_Platform
 						}
 					};
 				}
-				int num;
-				if (JTIOSBPlatform.productIndexMap.TryGetValue(text, out num))
+				int caseIndex;
+				if (JTIOSBPlatform.productIndexMap.TryGetValue(productid, out caseIndex))
 				{
-					switch (num)
+					switch (caseIndex)
 					{
 					case 0:
 						return string.Format("TW_SGC_{0}_m1t4g250|1|超值月卡", packageName);
