@@ -90,16 +90,16 @@ namespace Game_Platform
             }
             // Must be a boxed float, because unboxing any other numeric type throws
             // InvalidCastException.
-            float f = (float) paramList[1];
+            float fMoney = (float) paramList[1];
             // Going through text gives the short decimal, so 0.99f becomes 0.99 rather than
             // 0.9900000095. A failed parse leaves 0.
-            string s = f.ToString();
-            double result = 0.0;
-            double.TryParse(s, out result);
-            Debug.Log(string.Concat(new object[] { "fMoney:", f, "--sMoney:", s, "--dMoney:", result }));
+            string sMoney = fMoney.ToString();
+            double dMoney = 0.0;
+            double.TryParse(sMoney, out dMoney);
+            Debug.Log("fMoney:" + fMoney + "--sMoney:" + sMoney + "--dMoney:" + dMoney);
             // The package name goes seventh, shifting paramList[6..13] one place.
             // Setting.APPPAY_WAY is appended as a sixteenth argument.
-            AndroidSDKHelper.FuncCall("HXPay", new object[] { paramList[0], result, paramList[2], paramList[3], paramList[4], paramList[5], this.GetPackageName(), paramList[6], paramList[7], paramList[8], paramList[9], paramList[10], paramList[11], paramList[12], paramList[13], Setting.APPPAY_WAY });
+            AndroidSDKHelper.FuncCall("HXPay", new object[] { paramList[0], dMoney, paramList[2], paramList[3], paramList[4], paramList[5], this.GetPackageName(), paramList[6], paramList[7], paramList[8], paramList[9], paramList[10], paramList[11], paramList[12], paramList[13], Setting.APPPAY_WAY });
         }
 
         public override void ShowUserCenter(int serverId, string roleId)
