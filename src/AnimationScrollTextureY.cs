@@ -17,8 +17,8 @@ public class AnimationScrollTextureY : ResScriptBase
             {
                 // Counted from OnEnable, not from the end of the delay. With Speed 0.25, the
                 // offset is -1 after 4 s.
-                float num = (Time.time - this.startTime) * -this.Speed;
-                base.GetComponent<Renderer>().material.mainTextureOffset = new Vector2(0f, num);
+                float offset = (Time.time - this.startTime) * -this.Speed;
+                base.GetComponent<Renderer>().material.mainTextureOffset = new Vector2(0f, offset);
             }
         }
     }

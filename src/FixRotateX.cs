@@ -5,6 +5,6 @@ public class FixRotateX : MonoBehaviour {
     void Update()
     {
         // Sets world rotation to identity every frame, overriding parent rotation.
-        transform.rotation = Quaternion.Euler(new Vector3 (0,0,0));
+        transform.rotation = Quaternion.identity;
     }
 }
