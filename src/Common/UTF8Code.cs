@@ -7,9 +7,9 @@ namespace Common
 		/// </summary>
 		public static string UTF8String(string input)
 		{
-			System.Text.UTF8Encoding uTF8Encoding = new System.Text.UTF8Encoding();
-			byte[] bytes = uTF8Encoding.GetBytes(input);
-			return uTF8Encoding.GetString(bytes);
+			System.Text.UTF8Encoding utf8 = new System.Text.UTF8Encoding();
+			byte[] bytes = utf8.GetBytes(input);
+			return utf8.GetString(bytes);
 		}
 	}
 }
