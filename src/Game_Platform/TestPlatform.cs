@@ -48,7 +48,7 @@ namespace Game_Platform
 
 		public override bool IsInternalVersion()
 		{
-			// Marks this build as internal; the other adapters shown do not override this.
+			// Marks this build as internal; no other adapter overrides this.
 			return true;
 		}
 
@@ -64,7 +64,7 @@ namespace Game_Platform
 		public override string GetXCProjmods ()
 		{
 			 
-			return UnityEngine.Application.dataPath + "/Editor/XUPorter/Mods/TEST.projmods"; ;
+			return UnityEngine.Application.dataPath + "/Editor/XUPorter/Mods/TEST.projmods";
 		}
 
 
